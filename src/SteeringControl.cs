@@ -131,7 +131,8 @@ public class SteeringControl : MonoBehaviour
                     this.fingerid = -1;
                     this.returning = true;
                 }
-                // While no finger owns the wheel, any touch inside touchrect takes it.
+                // While no finger owns the wheel, any touch inside touchrect takes it, turning from
+                // where it stands now.
                 if (this.fingerid < 0)
                 {
                     if (this.touchrect.Contains(vector1))
@@ -139,6 +140,8 @@ public class SteeringControl : MonoBehaviour
                         TouchControl.controle_active = true;
                         this.returning = false;
                         this.fingerid = touch.fingerId;
+                        Vector2 vector4 = vector1 - this.pivotpoint;
+                        this.angletpos1final = Mathf.Atan2(vector4.y, vector4.x) * 57.29578f;
                     }
                 }
             }

@@ -84,5 +84,10 @@ public class SteeringControlTests
         Frame(wheel, 0.02f, Touch(1, TouchPhase.Moved, 700, 160));
         Assert.Equal(-1, wheel.fingerid);
         Assert.True(wheel.returning);
+        // Sliding back in at 90 degrees takes the wheel there: a move to 100 turns it by 10.
+        Frame(wheel, 0.02f, Touch(1, TouchPhase.Moved, 160, 60));
+        Assert.Equal(1, wheel.fingerid);
+        Frame(wheel, 0.02f, Touch(1, TouchPhase.Moved, 142.6352f, 61.5192f));
+        Assert.Equal(10, wheel.finalangle, 2);
     }
 }
