@@ -58,11 +58,11 @@ public class Camera_rotation : MonoBehaviour
             int length = touches.Length;
             while (num < length)
             {
-                if (((Touch)touches[num]).phase == TouchPhase.Moved)
+                if (touches[num].phase == TouchPhase.Moved)
                 {
                     // A 10 px drag gives 10 × 250 × 0.02 = 50 degrees of yaw.
-                    this.x += (float)xsign * ((Touch)touches[num]).deltaPosition.x * this.xSpeed * 0.02f;
-                    this.y -= ((Touch)touches[num]).deltaPosition.y * this.ySpeed * 0.02f;
+                    this.x += (float)xsign * touches[num].deltaPosition.x * this.xSpeed * 0.02f;
+                    this.y -= touches[num].deltaPosition.y * this.ySpeed * 0.02f;
                     this.y = Camera_rotation.ClampAngle(this.y, (float)this.yMinLimit, (float)this.yMaxLimit);
                     Quaternion quaternion1 = Quaternion.Euler(this.y, this.x, (float)0);
                     // The offset sits 1.25 up and distance behind, is rotated by the orbit, then
@@ -96,7 +96,7 @@ public class Camera_rotation : MonoBehaviour
         {
             angle -= 360;
         }
-        return (float)Mathf.Clamp(angle, min, max);
+        return Mathf.Clamp(angle, min, max);
     }
 
     public virtual void Main()

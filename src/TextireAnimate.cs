@@ -27,7 +27,7 @@ public class TextireAnimate : MonoBehaviour
 		// texture count.
 		var i1 = (int)(Time.time / changeInterval);
 		i1 = i1 % Extensions.get_length(this.textures);
-		((Component)this).GetComponent<Renderer>().material.mainTexture = this.textures[i1];
+		this.GetComponent<Renderer>().material.mainTexture = this.textures[i1];
 	}
 
 	public virtual void Main()

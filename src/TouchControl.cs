@@ -69,9 +69,9 @@ public class TouchControl : MonoBehaviour
 			this.joystickControl.transform.gameObject.SetActive(true);
 			this.left.enabled = false;
 			this.right.enabled = false;
-			((UI_)((Component)this.brake.transform).gameObject.GetComponent(typeof(UI_))).xpercentage = (float)0.7;
-			((UI_)((Component)this.brake.transform).gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.15;
-			((UI_)((Component)this.Acc.transform).gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.3;
+			((UI_)this.brake.transform.gameObject.GetComponent(typeof(UI_))).xpercentage = (float)0.7;
+			((UI_)this.brake.transform.gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.15;
+			((UI_)this.Acc.transform.gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.3;
 		}
 		else if (TouchControl.controllNumber == 2)
 		{
@@ -80,18 +80,18 @@ public class TouchControl : MonoBehaviour
 			this.joystickControl.transform.gameObject.SetActive(false);
 			this.left.enabled = true;
 			this.right.enabled = true;
-			((UI_)((Component)this.brake.transform).gameObject.GetComponent(typeof(UI_))).xpercentage = (float)0.7;
-			((UI_)((Component)this.brake.transform).gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.15;
-			((UI_)((Component)this.Acc.transform).gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.3;
+			((UI_)this.brake.transform.gameObject.GetComponent(typeof(UI_))).xpercentage = (float)0.7;
+			((UI_)this.brake.transform.gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.15;
+			((UI_)this.Acc.transform.gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.3;
 		}
 		else if (TouchControl.controllNumber == 3)
 		{
 			this.left.transform.gameObject.SetActive(false);
 			this.right.transform.gameObject.SetActive(false);
 			this.joystickControl.transform.gameObject.SetActive(false);
-			((UI_)((Component)this.brake.transform).gameObject.GetComponent(typeof(UI_))).xpercentage = (float)0.03;
-			((UI_)((Component)this.brake.transform).gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.03;
-			((UI_)((Component)this.Acc.transform).gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.24;
+			((UI_)this.brake.transform.gameObject.GetComponent(typeof(UI_))).xpercentage = (float)0.03;
+			((UI_)this.brake.transform.gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.03;
+			((UI_)this.Acc.transform.gameObject.GetComponent(typeof(UI_))).ypercentage = (float)0.24;
 		}
 		// The car is held for 3 seconds, then moveCar is forced to 1.
 		yield return new WaitForSeconds(3);
@@ -117,29 +117,29 @@ public class TouchControl : MonoBehaviour
 			// overrides both.
 			if (touch1.phase == TouchPhase.Began || touch1.phase == TouchPhase.Stationary || touch1.phase == TouchPhase.Moved)
 			{
-				if (((GUIElement)this.Acc).GetScreenRect().Contains(touch1.position))
+				if (this.Acc.GetScreenRect().Contains(touch1.position))
 				{
 					TouchControl.controle_active = true;
 					TouchControl.moveCar = 1;
 				}
-				if (((GUIElement)this.brake).GetScreenRect().Contains(touch1.position))
+				if (this.brake.GetScreenRect().Contains(touch1.position))
 				{
 					TouchControl.controle_active = true;
 					TouchControl.moveCar = 0;
 					TouchControl.handbrake_value = 1;
 					TouchControl.handbrake = true;
 				}
-				if (((GUIElement)this.gear).GetScreenRect().Contains(touch1.position))
+				if (this.gear.GetScreenRect().Contains(touch1.position))
 				{
 					TouchControl.controle_active = true;
 					TouchControl.moveCar = -1;
 				}
-				if (((GUIElement)this.left).GetScreenRect().Contains(touch1.position) && TouchControl.controllNumber == 2)
+				if (this.left.GetScreenRect().Contains(touch1.position) && TouchControl.controllNumber == 2)
 				{
 					TouchControl.controle_active = true;
 					TouchControl.steerangle = -1;
 				}
-				if (((GUIElement)this.right).GetScreenRect().Contains(touch1.position) && TouchControl.controllNumber == 2)
+				if (this.right.GetScreenRect().Contains(touch1.position) && TouchControl.controllNumber == 2)
 				{
 					TouchControl.controle_active = true;
 					TouchControl.steerangle = 1;
@@ -162,7 +162,7 @@ public class TouchControl : MonoBehaviour
 			}
 			if (touch1.phase == TouchPhase.Began || touch1.phase == TouchPhase.Stationary || touch1.phase == TouchPhase.Moved)
 			{
-				if ((((GUIElement)this.Acc).GetScreenRect().Contains(touch1.position) || ((GUIElement)this.brake).GetScreenRect().Contains(touch1.position)) || ((GUIElement)this.gear).GetScreenRect().Contains(touch1.position))
+				if (this.Acc.GetScreenRect().Contains(touch1.position) || this.brake.GetScreenRect().Contains(touch1.position) || this.gear.GetScreenRect().Contains(touch1.position))
 				{
 					// A pedal touch while steering keeps controle_active set, which blocks the
 					// camera orbit.
@@ -174,7 +174,7 @@ public class TouchControl : MonoBehaviour
 				if (touch1.phase == TouchPhase.Began)
 				{
 					// Skips only a touch lying inside all three rects at once.
-					if (((GUIElement)this.Acc).GetScreenRect().Contains(touch1.position) && ((GUIElement)this.brake).GetScreenRect().Contains(touch1.position) && ((GUIElement)this.gear).GetScreenRect().Contains(touch1.position))
+					if (this.Acc.GetScreenRect().Contains(touch1.position) && this.brake.GetScreenRect().Contains(touch1.position) && this.gear.GetScreenRect().Contains(touch1.position))
 					{
 						continue;
 					}

@@ -74,7 +74,7 @@ public class UI_ : MonoBehaviour
     {
         if (this.texture == null)
         {
-            this.texture = (GUITexture)((Component)((Component)this).transform).GetComponent(typeof(GUITexture));
+            this.texture = (GUITexture)this.transform.GetComponent(typeof(GUITexture));
         }
         this.resolution = new Vector2((float)Screen.width, (float)Screen.height);
         this.x = (float)Screen.width / (float)1920;
