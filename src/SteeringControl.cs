@@ -81,8 +81,8 @@ public class SteeringControl : MonoBehaviour
                 this.tpos1 = vector1;
                 this.fingerid = touch.fingerId;
                 Vector2 vector2 = this.tpos1 - this.pivotpoint;
-                // 57.29578 converts radians to degrees. Negative results are mapped into 0..360.
-                this.angletpos1 = Mathf.Atan2(vector2.y, vector2.x) * 57.29578f;
+                // Negative results are mapped into 0..360.
+                this.angletpos1 = Mathf.Atan2(vector2.y, vector2.x) * Mathf.Rad2Deg;
                 if (!(this.angletpos1 >= (float)0))
                 {
                     this.angletpos1 = (float)360 + this.angletpos1;
@@ -98,7 +98,7 @@ public class SteeringControl : MonoBehaviour
                         TouchControl.controle_active = true;
                         this.tpos2 = vector1;
                         Vector2 vector3 = this.tpos2 - this.pivotpoint;
-                        this.angletpos2 = Mathf.Atan2(vector3.y, vector3.x) * 57.29578f;
+                        this.angletpos2 = Mathf.Atan2(vector3.y, vector3.x) * Mathf.Rad2Deg;
                         if (!(this.angletpos2 >= (float)0))
                         {
                             this.angletpos2 = (float)360 + this.angletpos2;
@@ -141,7 +141,7 @@ public class SteeringControl : MonoBehaviour
                         this.returning = false;
                         this.fingerid = touch.fingerId;
                         Vector2 vector4 = vector1 - this.pivotpoint;
-                        this.angletpos1final = Mathf.Atan2(vector4.y, vector4.x) * 57.29578f;
+                        this.angletpos1final = Mathf.Atan2(vector4.y, vector4.x) * Mathf.Rad2Deg;
                     }
                 }
             }

@@ -95,6 +95,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Rad2Deg = (float)(180 / Math.PI);
+
         public static float Clamp(float value, float min, float max)
         {
             return value < min ? min : value > max ? max : value;
