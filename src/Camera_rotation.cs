@@ -42,10 +42,10 @@ public class Camera_rotation : MonoBehaviour
         if (!TouchControl.controle_active)
         {
            
-            Vector3 vector1 = base.transform.TransformDirection(Vector3.up);
+            Vector3 up = base.transform.TransformDirection(Vector3.up);
             // When the camera's up points away from the target's up (dot < 0), horizontal drag is
             // inverted.
-            if (Vector3.Dot(vector1, target.transform.TransformDirection(Vector3.up)) >= 0)
+            if (Vector3.Dot(up, target.transform.TransformDirection(Vector3.up)) >= 0)
             {
                 this.xsign = 1;
             }
@@ -64,12 +64,12 @@ public class Camera_rotation : MonoBehaviour
                     this.x += (float)xsign * touches[num].deltaPosition.x * this.xSpeed * 0.02f;
                     this.y -= touches[num].deltaPosition.y * this.ySpeed * 0.02f;
                     this.y = Camera_rotation.ClampAngle(this.y, (float)this.yMinLimit, (float)this.yMaxLimit);
-                    Quaternion quaternion1 = Quaternion.Euler(this.y, this.x, (float)0);
+                    Quaternion rotation = Quaternion.Euler(this.y, this.x, (float)0);
                     // The offset sits 1.25 up and distance behind, is rotated by the orbit, then
                     // moved to the target.
-                    Vector3 vector2 = quaternion1 * new Vector3((float)0, 1.25f, -this.distance) + target.position;
-                    base.transform.localRotation = quaternion1;
-                    base.transform.position = vector2;
+                    Vector3 position = rotation * new Vector3((float)0, 1.25f, -this.distance) + target.position;
+                    base.transform.localRotation = rotation;
+                    base.transform.position = position;
                 }
                 num += 1;
             }

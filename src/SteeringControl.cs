@@ -39,18 +39,16 @@ public class SteeringControl : MonoBehaviour
     {
         // Allows the wheel to be held while another finger works the pedals.
         Input.multiTouchEnabled = true;
-        int num1 = Screen.width;
-        int num2 = Screen.height;
         // Both ifs can hold, for example at 800×320. The second runs last, so the small wheel is
         // used then.
-        if (num1 > 480 || num2 > 320)
+        if (Screen.width > 480 || Screen.height > 320)
         {
             // GUI rects have a top-left origin, so Screen.height - 300 leaves a 20 px margin under
             // the 280 px wheel.
             this.rect = new Rect((float)20, (float)(Screen.height - 300), (float)280, (float)280);
             this.touchrect = new Rect((float)10, (float)(Screen.height - 315), (float)300, (float)300);
         }
-        if (num1 <= 480 || num2 <= 320)
+        if (Screen.width <= 480 || Screen.height <= 320)
         {
             this.rect = new Rect((float)20, (float)(Screen.height - 165), (float)160, (float)160);
             this.touchrect = new Rect((float)15, (float)(Screen.height - 175), (float)175, (float)175);
@@ -73,16 +71,16 @@ public class SteeringControl : MonoBehaviour
             Touch touch = Input.GetTouch(num2);
             // Touch y starts at the bottom and GUI y at the top, so y is flipped to match rect and
             // touchrect.
-            Vector2 vector1 = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
-            if (touch.phase == TouchPhase.Began && this.touchrect.Contains(vector1))
+            Vector2 guiPosition = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
+            if (touch.phase == TouchPhase.Began && this.touchrect.Contains(guiPosition))
             {
                 TouchControl.controle_active = true;
                 this.returning = false;
-                this.tpos1 = vector1;
+                this.tpos1 = guiPosition;
                 this.fingerid = touch.fingerId;
-                Vector2 vector2 = this.tpos1 - this.pivotpoint;
+                Vector2 fromPivot = this.tpos1 - this.pivotpoint;
                 // Negative results are mapped into 0..360.
-                this.angletpos1 = Mathf.Atan2(vector2.y, vector2.x) * Mathf.Rad2Deg;
+                this.angletpos1 = Mathf.Atan2(fromPivot.y, fromPivot.x) * Mathf.Rad2Deg;
                 if (!(this.angletpos1 >= (float)0))
                 {
                     this.angletpos1 = (float)360 + this.angletpos1;
@@ -91,14 +89,14 @@ public class SteeringControl : MonoBehaviour
             }
             if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary)
             {
-                if (this.touchrect.Contains(vector1))
+                if (this.touchrect.Contains(guiPosition))
                 {
                     if (touch.fingerId == this.fingerid)
                     {
                         TouchControl.controle_active = true;
-                        this.tpos2 = vector1;
-                        Vector2 vector3 = this.tpos2 - this.pivotpoint;
-                        this.angletpos2 = Mathf.Atan2(vector3.y, vector3.x) * Mathf.Rad2Deg;
+                        this.tpos2 = guiPosition;
+                        Vector2 fromPivot = this.tpos2 - this.pivotpoint;
+                        this.angletpos2 = Mathf.Atan2(fromPivot.y, fromPivot.x) * Mathf.Rad2Deg;
                         if (!(this.angletpos2 >= (float)0))
                         {
                             this.angletpos2 = (float)360 + this.angletpos2;
@@ -126,7 +124,7 @@ public class SteeringControl : MonoBehaviour
             if (!(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled))
             {
                 // Sliding the owning finger out of touchrect lets go of the wheel.
-                if (touch.fingerId == this.fingerid && !this.touchrect.Contains(vector1))
+                if (touch.fingerId == this.fingerid && !this.touchrect.Contains(guiPosition))
                 {
                     this.fingerid = -1;
                     this.returning = true;
@@ -135,20 +133,20 @@ public class SteeringControl : MonoBehaviour
                 // where it stands now.
                 if (this.fingerid < 0)
                 {
-                    if (this.touchrect.Contains(vector1))
+                    if (this.touchrect.Contains(guiPosition))
                     {
                         TouchControl.controle_active = true;
                         this.returning = false;
                         this.fingerid = touch.fingerId;
-                        Vector2 vector4 = vector1 - this.pivotpoint;
-                        this.angletpos1final = Mathf.Atan2(vector4.y, vector4.x) * Mathf.Rad2Deg;
+                        Vector2 fromPivot = guiPosition - this.pivotpoint;
+                        this.angletpos1final = Mathf.Atan2(fromPivot.y, fromPivot.x) * Mathf.Rad2Deg;
                     }
                 }
             }
             if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
             {
                 // Any touch ending inside touchrect releases the wheel, whichever finger owns it.
-                if (touch.fingerId == this.fingerid && this.touchrect.Contains(vector1) || this.touchrect.Contains(vector1))
+                if (touch.fingerId == this.fingerid && this.touchrect.Contains(guiPosition) || this.touchrect.Contains(guiPosition))
                 {
                     this.fingerid = -1;
                     this.returning = true;
@@ -160,10 +158,10 @@ public class SteeringControl : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        Matrix4x4 matrix4x1 = GUI.matrix;
+        Matrix4x4 matrix = GUI.matrix;
         GUIUtility.RotateAroundPivot(this.finalangle, this.pivotpoint);
         GUI.DrawTexture(this.rect, wheel);
-        GUI.matrix = matrix4x1;
+        GUI.matrix = matrix;
         // finalangle is clamped to ±360, so x stays in -1..1.
         this.x = this.finalangle / (float)360;
     }

@@ -25,9 +25,9 @@ public class TextireAnimate : MonoBehaviour
 		}
 		// The frame comes from Time.time. At 1.0 s and 0.33 it is frame 3, then wrapped by the
 		// texture count.
-		var i1 = (int)(Time.time / changeInterval);
-		i1 = i1 % Extensions.get_length(this.textures);
-		this.GetComponent<Renderer>().material.mainTexture = this.textures[i1];
+		var frame = (int)(Time.time / changeInterval);
+		frame = frame % Extensions.get_length(this.textures);
+		this.GetComponent<Renderer>().material.mainTexture = this.textures[frame];
 	}
 
 	public virtual void Main()

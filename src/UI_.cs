@@ -25,22 +25,22 @@ public static class GUIRelative
 {
     public static float xPercentFrom(MUIxAnchor anchor, float width, float percentOffset)
     {
-        float num1 = width * percentOffset;
+        float offset = width * percentOffset;
         if (anchor == MUIxAnchor.Right)
         {
-            num1 = -num1;
+            offset = -offset;
         }
-        return num1;
+        return offset;
     }
 
     public static float yPercentFrom(MUIyAnchor anchor, float height, float percentOffset)
     {
-        float num1 = height * percentOffset;
+        float offset = height * percentOffset;
         if (anchor == MUIyAnchor.Bottom)
         {
-            num1 = -num1;
+            offset = -offset;
         }
-        return num1;
+        return offset;
     }
 }
 
